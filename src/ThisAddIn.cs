@@ -334,10 +334,10 @@ namespace PowerPointAddIn1
 
 			// Check if there exists an object with same uuid
 			// Get invalid file name chars and escape them
-            string invalid = new string(System.IO.Path.GetInvalidFileNameChars());
+            string invalid = new string(System.IO.Path.GetInvalidFileNameChars()) + "\\";
             invalid = System.Text.RegularExpressions.Regex.Escape(invalid);
-            // Path separators are among the invalid file name characters, so group 1 cannot cross
-            // a folder boundary. For ".\Demo\3d_{abc}.clx", group 0 is the bare name
+            // Path separators are among the invalid file name characters (the backslash is added for
+            // systems whose list lacks it), so group 1 cannot cross a folder boundary. For ".\Demo\3d_{abc}.clx", group 0 is the bare name
             // "3d_{abc}.clx", group 1 is "3d_", group 2 is "{abc}" and group 3 is ".clx".
             System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"([^" + invalid + @"]+)(\{[\w-]+\})(\.clx)");
             // Group 2 is the braced UUID and is used as the key for finding duplicates.
@@ -1118,6 +1118,15 @@ namespace PowerPointAddIn1
 
 
         #region VSTO generated code
+        private void ThisAddIn_Startup(object sender, System.EventArgs e)
+        {
+            this.Application.PresentationNewSlide += Application_PresentationNewSlide;
+            this.Application.PresentationOpen += Application_PresentationOpen;
+            this.Application.SlideShowBegin += Application_SlideShowBegin;
+            this.Application.PresentationBeforeClose += Application_PresentationBeforeClose;
+            this.Application.WindowSelectionChange += Application_WindowSelectionChange;
+        }
+
         private void ThisAddIn_Shutdown(object sender, System.EventArgs e)
         {
         }
