@@ -75,6 +75,8 @@ namespace PowerPointHost
                 case "ribbon": return Ribbon();
                 default: throw new ArgumentException("unknown command: " + words[0]);
             }
+            // PowerPoint's message loop: lets closed dialogs leave the screen.
+            System.Windows.Forms.Application.DoEvents();
             return "";
         }
 

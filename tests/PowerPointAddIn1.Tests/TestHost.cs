@@ -13,6 +13,8 @@ namespace PowerPointAddIn1.Tests
     // The example host with a folder of its own, as a user runs it; dialogs answered through xdotool.
     public class TestHost : IDisposable
     {
+        private volatile bool disposed;
+
         public TestHost()
         {
             Host = new Host();
@@ -59,18 +61,20 @@ namespace PowerPointAddIn1.Tests
             return Active.Slides[1].Shapes.Last().OLEFormat.Object is CLUVizXCtrl c ? c.CLUFilename : null;
         }
 
-        private static bool Answer(string[] step)
+        // Waits for the dialog, answers it, then waits until it has left the screen.
+        private bool Answer(string[] step)
         {
-            for (int i = 0; i < 150; i++, Thread.Sleep(200))
+            string search = "search --onlyvisible --name \"" + step[0] + "\"";
+            for (int i = 0; i < 150 && !disposed; i++, Thread.Sleep(200))
             {
-                string id = Xdotool("search --onlyvisible --name \"" + step[0] + "\"").Split('\n')[0];
+                string id = Xdotool(search).Split('\n')[0];
                 if (id.Length == 0)
                     continue;
-                Thread.Sleep(300);
+                Thread.Sleep(500);
                 Xdotool("windowfocus --sync " + id);
                 foreach (string input in step.Skip(1))
                     Xdotool(input.StartsWith("type ") ? "type --delay 5 \"" + input.Substring(5) + "\"" : "key " + input);
-                while (Xdotool("search --onlyvisible --name \"" + step[0] + "\"").Split('\n').Contains(id))
+                for (int j = 0; j < 100 && Xdotool(search).Split('\n').Contains(id); j++)
                     Thread.Sleep(100);
                 return true;
             }
@@ -89,6 +93,7 @@ namespace PowerPointAddIn1.Tests
 
         public void Dispose()
         {
+            disposed = true;
             Directory.Delete(Dir, true);
         }
     }
