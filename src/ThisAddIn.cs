@@ -336,8 +336,9 @@ namespace PowerPointAddIn1
 			// Get invalid file name chars and escape them
             string invalid = new string(System.IO.Path.GetInvalidFileNameChars()) + "\\";
             invalid = System.Text.RegularExpressions.Regex.Escape(invalid);
-            // Path separators are among the invalid file name characters (the backslash is added for
-            // systems whose list lacks it), so group 1 cannot cross a folder boundary. For ".\Demo\3d_{abc}.clx", group 0 is the bare name
+            // Path separators are among the invalid file name characters (the backslash is added
+            // where the system's list lacks it, as on Mono), so group 1 cannot cross a folder
+            // boundary. For ".\Demo\3d_{abc}.clx", group 0 is the bare name
             // "3d_{abc}.clx", group 1 is "3d_", group 2 is "{abc}" and group 3 is ".clx".
             System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"([^" + invalid + @"]+)(\{[\w-]+\})(\.clx)");
             // Group 2 is the braced UUID and is used as the key for finding duplicates.
