@@ -50,13 +50,13 @@ namespace PowerPointAddIn1.Tests
             return System.IO.File.ReadAllText(Path.Combine(Dir, relative.Replace('\\', '/')));
         }
 
-        // A saved presentation DIR/Demo.pptx with a 3D view of DIR/scan.rx3d on slide 1; returns its script.
-        public string Insert3dView(string data = "scan.rx3d")
+        // A 3D view of DIR/scan.rx3d on slide 1 of DIR/Demo.pptx (saved first, when new); returns its script reference.
+        public string Insert3dView()
         {
-            System.IO.File.WriteAllText(Path.Combine(Dir, data), "data");
+            System.IO.File.WriteAllText(Path.Combine(Dir, "scan.rx3d"), "data");
             if (Host.Application.Presentations.Count == 0)
                 Run("new", "save DIR/Demo.pptx");
-            if (!RunAnswering(new[] { "^Please select a .rx3d or .trix file$|type DIR/" + data + "|Return" }, "click button2"))
+            if (!RunAnswering(new[] { "^Please select a .rx3d or .trix file$|type DIR/scan.rx3d|Return" }, "click button2"))
                 throw new Exception("no file dialog");
             return Active.Slides[1].Shapes.Last().OLEFormat.Object is CLUVizXCtrl c ? c.CLUFilename : null;
         }
