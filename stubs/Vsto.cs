@@ -16,7 +16,6 @@ namespace Microsoft.VisualStudio.Tools.Applications.Runtime
 namespace Microsoft.Office.Tools
 {
     using System;
-    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
     using Microsoft.Office.Tools.Ribbon;
