@@ -50,10 +50,11 @@ namespace PowerPointHost
         // Runs one command; returns what PowerPoint would show for it.
         public string Execute(string line)
         {
-            string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            line = line.Trim();
+            string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0)
                 return "";
-            string rest = line.Trim().Length > words[0].Length ? line.Trim().Substring(words[0].Length + 1) : "";
+            string rest = line.Length > words[0].Length ? line.Substring(words[0].Length + 1) : "";
             switch (words[0])
             {
                 case "new": Application.Presentations.Add(); break;
