@@ -53,9 +53,9 @@ namespace PowerPointAddIn1
             HashSet<string> sFileListComp = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (System.IO.FileInfo fFileTemp in sSkelFolderDir.GetFiles())
             {
-                // Only files whose names fit the 3d_{…}.clx pattern are candidates for deletion;
-                // other files in the folder are never touched.
-                if (System.Text.RegularExpressions.Regex.IsMatch(fFileTemp.Name, @"3d_{[\w-]+}.clx"))
+                // Only files whose whole names fit the 3d_{…}.clx pattern are candidates for
+                // deletion; other files in the folder, such as backup copies, are never touched.
+                if (System.Text.RegularExpressions.Regex.IsMatch(fFileTemp.Name, @"^3d_{[\w-]+}\.clx$"))
                 {
                     sFileListComp.Add(fFileTemp.Name);
                 }
@@ -95,11 +95,12 @@ namespace PowerPointAddIn1
             foreach (string sFileTemp in sFileListComp)
             {
                 // Each unreferenced script is deleted together with its same-named folder,
-                // recursively.
+                // recursively, where that folder exists.
                 System.IO.File.Delete(System.IO.Path.Combine(sSkelFolder, sFileTemp));
 			    string sFolderName    =  System.IO.Path.Combine(sSkelFolder, System.IO.Path.GetFileNameWithoutExtension(sFileTemp));
 
-                System.IO.Directory.Delete(sFolderName, true);
+                if (System.IO.Directory.Exists(sFolderName))
+                    System.IO.Directory.Delete(sFolderName, true);
             }
         }
 

@@ -26,11 +26,15 @@ namespace PowerPointAddIn1.Tests
                 File.WriteAllText(pptx, File.ReadAllText(pptx).Replace(t.Dir, "/moved"));
                 string unused = Unreferenced(t);
                 File.WriteAllText(Path.Combine(t.Dir, "Demo/notes.txt"), "kept");
+                File.WriteAllText(Path.Combine(t.Dir, "Demo/old_3d_{0123456789ab}.clx.bak"), "kept");
+                File.WriteAllText(Path.Combine(t.Dir, "Demo/3d_{00000000f01d}.clx"), "unused, no folder");
 
                 t.Run("open DIR/Demo.pptx");
                 Assert.Equal(t.Dir, t.Control(1, 1).MainPath);
                 Assert.False(File.Exists(unused) || Directory.Exists(Path.ChangeExtension(unused, null)));
                 Assert.Equal("kept", t.File("Demo/notes.txt"));
+                Assert.Equal("kept", t.File("Demo/old_3d_{0123456789ab}.clx.bak"));
+                Assert.False(File.Exists(Path.Combine(t.Dir, "Demo/3d_{00000000f01d}.clx")));
                 Assert.Contains("// Filetype: rx3d", t.File(clu));
             }
         }
