@@ -595,17 +595,27 @@ namespace PowerPointAddIn1
             string activeFile;
             if (GetSelectedCluPath(out activeFile))
             {
-                // The number patterns need a decimal point, such as "0.0". A value written without
-                // one, for example "5", no longer matches, and later edits to that border are
-                // ignored.
-                File.WriteAllText(activeFile, Regex.Replace(File.ReadAllText(activeFile), @"(dBorderTop\s*=\s*)(\d+\.\d+)(\s*;.*)", @"${1}" + Globals.Ribbons.Ribbon2.editBox_CropTop.Text + @"$3"));
-                File.WriteAllText(activeFile, Regex.Replace(File.ReadAllText(activeFile), @"(dBorderRight\s*=\s*)(\d+\.\d+)(\s*;.*)", @"${1}" + Globals.Ribbons.Ribbon2.editBox_CropRight.Text + @"$3"));
-                File.WriteAllText(activeFile, Regex.Replace(File.ReadAllText(activeFile), @"(dBorderBottom\s*=\s*)(\d+\.\d+)(\s*;.*)", @"${1}" + Globals.Ribbons.Ribbon2.editBox_CropBottom.Text + @"$3"));
-                File.WriteAllText(activeFile, Regex.Replace(File.ReadAllText(activeFile), @"(dBorderLeft\s*=\s*)(\d+\.\d+)(\s*;.*)", @"${1}" + Globals.Ribbons.Ribbon2.editBox_CropLeft.Text + @"$3"));
+                // The number patterns need a decimal point, such as "0.0", so each border is
+                // written in that form by CropValue and later edits still match it.
+                File.WriteAllText(activeFile, Regex.Replace(File.ReadAllText(activeFile), @"(dBorderTop\s*=\s*)(\d+\.\d+)(\s*;.*)", @"${1}" + CropValue(Globals.Ribbons.Ribbon2.editBox_CropTop.Text) + @"$3"));
+                File.WriteAllText(activeFile, Regex.Replace(File.ReadAllText(activeFile), @"(dBorderRight\s*=\s*)(\d+\.\d+)(\s*;.*)", @"${1}" + CropValue(Globals.Ribbons.Ribbon2.editBox_CropRight.Text) + @"$3"));
+                File.WriteAllText(activeFile, Regex.Replace(File.ReadAllText(activeFile), @"(dBorderBottom\s*=\s*)(\d+\.\d+)(\s*;.*)", @"${1}" + CropValue(Globals.Ribbons.Ribbon2.editBox_CropBottom.Text) + @"$3"));
+                File.WriteAllText(activeFile, Regex.Replace(File.ReadAllText(activeFile), @"(dBorderLeft\s*=\s*)(\d+\.\d+)(\s*;.*)", @"${1}" + CropValue(Globals.Ribbons.Ribbon2.editBox_CropLeft.Text) + @"$3"));
 
                 ActivateSelectedCluObj();
             }
 
+        }
+
+        /// <summary>
+        /// A crop border as the script holds it: "5" gives "5.0" and ".25" gives "0.25". Text that
+        /// is no plain decimal number, such as an empty box, gives "$2", which keeps the number
+        /// already in the script.
+        /// </summary>
+        private static string CropValue(string text)
+        {
+            double value;
+            return double.TryParse(text, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out value) ? value.ToString("0.0##############", System.Globalization.CultureInfo.InvariantCulture) : "$2";
         }
 
         private void dropDown_Brightness_SelectionChanged(object sender, RibbonControlEventArgs e)

@@ -133,6 +133,8 @@ namespace PowerPointAddIn1.Tests
                 t.Run("type editBox_CropTop 0.25", "type editBox_CropLeft 0.5", "select 1 1");
                 Assert.Equal("0.25 0.0 0.5", t.Ribbon.editBox_CropTop.Text + " " + t.Ribbon.editBox_CropRight.Text + " " + t.Ribbon.editBox_CropLeft.Text);
                 Assert.Contains("dBorderLeft = 0.5;", File.ReadAllText(file));
+                t.Run("type editBox_CropBottom 5", "type editBox_CropRight", "type editBox_CropBottom .75", "select 1 1");
+                Assert.Equal("0.0 0.75", t.Ribbon.editBox_CropRight.Text + " " + t.Ribbon.editBox_CropBottom.Text);
                 Assert.Equal(File.ReadAllText(file), t.Control(1, 1).Script);
 
                 string before = File.ReadAllText(file);
