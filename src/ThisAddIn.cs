@@ -363,10 +363,10 @@ namespace PowerPointAddIn1
 						    }
 						    catch (Exception)
 						    {
-
+							    continue;
 						    }
 
-						    Type objectType = shape.OLEFormat.Object.GetType();
+						    Type objectType = shape.OLEFormat.Object?.GetType();
                             if (shape.OLEFormat.Object is CLUVizXLib._DCLUVizX)
                             {
 							    CLUVizXLib._DCLUVizX slideCluObj = (CLUVizXLib._DCLUVizX)shape.OLEFormat.Object;
