@@ -67,7 +67,6 @@ namespace PowerPointAddIn1
         {
             try
             {
-                var ppt = Globals.ThisAddIn.Application.ActivePresentation;
                 // First, check whether the presentation has been saved. If not, prompt the
                 // user to save, etc.
                 if (!EnforceSavedPpt())

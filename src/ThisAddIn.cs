@@ -294,10 +294,6 @@ namespace PowerPointAddIn1
                     pptPrs.Save();
                 }
             }
-            else
-            {
-                MsoTriState issaved = pptPrs.Saved;
-            }
 
 
             // Check CluViz files
@@ -356,7 +352,6 @@ namespace PowerPointAddIn1
 					{
                         if (shape.Type == MsoShapeType.msoOLEControlObject && shape.OLEFormat != null)
                         {
-						    Type oleFormatType = shape.OLEFormat.GetType();
 						    try
 						    {
 							    var objFormat = shape.OLEFormat.Object;
@@ -366,7 +361,6 @@ namespace PowerPointAddIn1
 							    continue;
 						    }
 
-						    Type objectType = shape.OLEFormat.Object?.GetType();
                             if (shape.OLEFormat.Object is CLUVizXLib._DCLUVizX)
                             {
 							    CLUVizXLib._DCLUVizX slideCluObj = (CLUVizXLib._DCLUVizX)shape.OLEFormat.Object;
@@ -400,11 +394,9 @@ namespace PowerPointAddIn1
 			
                 string newCluUUID = null;
                 string newCluFileName = null;
-                Guid g;
                 do
                 {
-                    g = Guid.NewGuid();
-                    newCluUUID = g.ToString();
+                    newCluUUID = Guid.NewGuid().ToString();
                     // Keeps only the last dash-separated block of the GUID, which is 12 hex
                     // digits, and wraps it in braces. For example, "…-0123456789ab" becomes
                     // "{0123456789ab}".
