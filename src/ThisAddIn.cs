@@ -11,7 +11,6 @@ namespace PowerPointAddIn1
     using Microsoft.Office.Tools;
 
     using Microsoft.Office.Interop.PowerPoint;
-    using _PowerPoint = Microsoft.Office.Interop.PowerPoint;
     using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 
@@ -61,7 +60,7 @@ namespace PowerPointAddIn1
                 }
             }
 
-            foreach ( _PowerPoint.Slide slide in pptPrs.Slides)
+            foreach ( PowerPoint.Slide slide in pptPrs.Slides)
             {
                 foreach( Shape shape in slide.Shapes)
                 {
@@ -112,7 +111,7 @@ namespace PowerPointAddIn1
         /// This is used in the open and slide show event handlers.
         /// </summary>
         /// <param name="pptPrs"></param>
-        public void SetMainPathToAllCluObjects(_PowerPoint.Presentation pptPrs)
+        public void SetMainPathToAllCluObjects(PowerPoint.Presentation pptPrs)
         {
 
             //==============================================================
@@ -120,7 +119,7 @@ namespace PowerPointAddIn1
             //==============================================================
 
             bool sIncludesSkel = false; // Flag when skeleton is not required for the presentation
-            foreach (_PowerPoint.Slide slide in pptPrs.Slides)
+            foreach (PowerPoint.Slide slide in pptPrs.Slides)
             {
                 foreach (Shape shape in slide.Shapes)
                 {
@@ -160,7 +159,7 @@ namespace PowerPointAddIn1
                         string[] paths = sCluFileNv.Split(new string[] { "\\" }, StringSplitOptions.None);
                         string sCluFileTm = paths[2];
 
-                        _PowerPoint.Presentation PrsTmp = (_PowerPoint.Presentation)Sld.Parent;
+                        PowerPoint.Presentation PrsTmp = (PowerPoint.Presentation)Sld.Parent;
                         Ribbon2.EnforceSavedPpt(PrsTmp);
 
                         string sPptFileTm = System.IO.Path.GetFileNameWithoutExtension(PrsTmp.FullName);
@@ -279,7 +278,7 @@ namespace PowerPointAddIn1
 
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        pptPrs.SaveAs(dlg.FileName, _PowerPoint.PpSaveAsFileType.ppSaveAsDefault, MsoTriState.msoTrue);
+                        pptPrs.SaveAs(dlg.FileName, PowerPoint.PpSaveAsFileType.ppSaveAsDefault, MsoTriState.msoTrue);
                     }
                     else
                     {
@@ -299,7 +298,7 @@ namespace PowerPointAddIn1
             // Check CluViz files
             bool sIncludesSkel = false;
             // The resource check runs after saving, against the presentation's saved path.
-            foreach (_PowerPoint.Slide slide in pptPrs.Slides)
+            foreach (PowerPoint.Slide slide in pptPrs.Slides)
             {
                 foreach (Shape shape in slide.Shapes)
                 {
@@ -344,9 +343,9 @@ namespace PowerPointAddIn1
 			bool hasDuplicate = false;
             // Scans every open presentation, not only the active one, so a control pasted from
             // another open presentation is also detected.
-            foreach (_PowerPoint.Presentation pptPrs in Globals.ThisAddIn.Application.Presentations)
+            foreach (PowerPoint.Presentation pptPrs in Globals.ThisAddIn.Application.Presentations)
             {
-                foreach (_PowerPoint.Slide slide in pptPrs.Slides)
+                foreach (PowerPoint.Slide slide in pptPrs.Slides)
                 {
 					foreach (Shape shape in slide.Shapes)
 					{
