@@ -402,7 +402,7 @@ namespace PowerPointAddIn1
             this.dropDown_RotationSpeed.Items.Add(dropDown_RotationSpeed_5);
             this.dropDown_RotationSpeed.Label = "Rotation speed";
             this.dropDown_RotationSpeed.Name = "dropDown_RotationSpeed";
-            this.dropDown_RotationSpeed.SelectionChanged += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.dropDown_RotationSpeed_SelectionChanged_1);
+            this.dropDown_RotationSpeed.SelectionChanged += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.dropDown_RotationSpeed_SelectionChanged);
             //
             // dropDown_RotationAxis
             //

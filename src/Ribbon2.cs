@@ -73,7 +73,7 @@ namespace PowerPointAddIn1
                     return;
 
                 // Now, copy the skeleton folder to a folder named after the presentation
-                string outputFile = CopySkeletonToSubFolder();
+                string outputFolder = CopySkeletonToSubFolder();
 
                 // Now, add an active x CluViz object
                 Microsoft.Office.Interop.PowerPoint.Shape olobj = AddCluCtrl();
@@ -107,8 +107,8 @@ namespace PowerPointAddIn1
                         // Set name of clx to 3d_{guid} to support Trix/Rx3D skeleton
                         outputSubFile = "3d_{" + destGuid + "}.clx";
                         // remove extension of do clx
-                        outputSubFolder = System.IO.Path.Combine(outputFile, System.IO.Path.GetFileNameWithoutExtension(outputSubFile));
-                        cluFile = System.IO.Path.Combine(outputFile, outputSubFile);
+                        outputSubFolder = System.IO.Path.Combine(outputFolder, System.IO.Path.GetFileNameWithoutExtension(outputSubFile));
+                        cluFile = System.IO.Path.Combine(outputFolder, outputSubFile);
                         // rebase onto new folder so we can use a guid for this particular skeleton, too
                         destinationFile = System.IO.Path.Combine(outputSubFolder, System.IO.Path.GetFileName(ofd.FileName));
                     } while (System.IO.File.Exists(cluFile));
@@ -123,11 +123,11 @@ namespace PowerPointAddIn1
                     // Copy local clu file so same guid in every file
                     if (System.IO.Path.GetExtension(ofd.FileName).Equals(".trix", StringComparison.OrdinalIgnoreCase))
                         // trix
-                        skelClu = System.IO.Path.Combine(outputFile, @"_global\Trix_Skeleton.clu");
+                        skelClu = System.IO.Path.Combine(outputFolder, @"_global\Trix_Skeleton.clu");
                     else
                         if (System.IO.Path.GetExtension(ofd.FileName).Equals(".rx3d", StringComparison.OrdinalIgnoreCase))
                         // rx3d
-                        skelClu = System.IO.Path.Combine(outputFile, @"_global\Rx3D_Skeleton.clu");
+                        skelClu = System.IO.Path.Combine(outputFolder, @"_global\Rx3D_Skeleton.clu");
                     else
                     {
                         // The message is shown here and the exception text is shown again by the
@@ -184,7 +184,7 @@ namespace PowerPointAddIn1
                 return;
 
             // Now, copy the skeleton folder to a folder named after the presentation
-            string outputFile = CopySkeletonToSubFolder();
+            string outputFolder = CopySkeletonToSubFolder();
 
             // Now, add an active x CluViz object
             Microsoft.Office.Interop.PowerPoint.Shape olobj = AddCluCtrl();
@@ -200,13 +200,13 @@ namespace PowerPointAddIn1
             {
                 try
                 {
-                    string sexistingPath = dialog.FileName;
+                    string sExistingPath = dialog.FileName;
                     // Separate path and folder of user CLUScript file e.g.
                     // user C:\a\b\c.py --> C:\a\b + c
-                    string existingFileName = System.IO.Path.GetFileName(sexistingPath);
+                    string existingFileName = System.IO.Path.GetFileName(sExistingPath);
                     string existingFileNameBase = System.IO.Path.GetFileNameWithoutExtension(existingFileName);
                     string existingFileExt = System.IO.Path.GetExtension(existingFileName);
-                    string existingFileFolder = System.IO.Path.GetDirectoryName(sexistingPath);
+                    string existingFileFolder = System.IO.Path.GetDirectoryName(sExistingPath);
                     string existingFileSubFolder = System.IO.Path.Combine(existingFileFolder, existingFileNameBase);
 
                     // Update these with values associated with destination
@@ -214,17 +214,17 @@ namespace PowerPointAddIn1
                     string sFileSubFolderName = existingFileNameBase;
                     // The destination keeps the user's file name in the output folder. A script
                     // already in that folder is not copied onto itself.
-                    string destPath = System.IO.Path.Combine(outputFile, sFileName);
-                    string destSubFolder = System.IO.Path.Combine(outputFile, sFileSubFolderName);
+                    string destPath = System.IO.Path.Combine(outputFolder, sFileName);
+                    string destSubFolder = System.IO.Path.Combine(outputFolder, sFileSubFolderName);
 
                     if (!System.IO.Directory.Exists(destSubFolder))
                         System.IO.Directory.CreateDirectory(destSubFolder);
 
                     // Now, do don't copy if already the dest
-                    if (destPath != sexistingPath)
+                    if (destPath != sExistingPath)
                     {
                         // Copy over template clx file
-                        System.IO.File.Copy(sexistingPath, destPath, true);
+                        System.IO.File.Copy(sExistingPath, destPath, true);
 
                         // Now copy over files
                         if (System.IO.Directory.Exists(existingFileSubFolder))
@@ -840,7 +840,7 @@ namespace PowerPointAddIn1
             }
         }
 
-        private void dropDown_RotationSpeed_SelectionChanged_1(object sender, RibbonControlEventArgs e)
+        private void dropDown_RotationSpeed_SelectionChanged(object sender, RibbonControlEventArgs e)
         {
             RibbonDropDown dropDown = (RibbonDropDown)sender;
             if (dropDown == null)
