@@ -118,7 +118,7 @@ namespace PowerPointAddIn1
             // Check skeleton dependencies (optionally useful)
             //==============================================================
 
-            bool sIncludesSkel = false; // Flag when skeleton is not required for the presentation
+            bool bIncludesSkel = false; // Set when a slide holds a CluViz control, which needs the skeleton
             foreach (PowerPoint.Slide slide in pptPrs.Slides)
             {
                 foreach (Shape shape in slide.Shapes)
@@ -126,7 +126,7 @@ namespace PowerPointAddIn1
 
                     if (shape.Type == MsoShapeType.msoOLEControlObject && shape.OLEFormat != null && shape.OLEFormat.Object is CLUVizXLib._DCLUVizX)
                     {
-                        sIncludesSkel = true;
+                        bIncludesSkel = true;
                         CLUVizXLib._DCLUVizX cluObj = (CLUVizXLib._DCLUVizX)shape.OLEFormat.Object;
                         // Points every control's main path at the presentation folder so its
                         // relative CLUFilename resolves there.
@@ -135,7 +135,7 @@ namespace PowerPointAddIn1
                 }
             }
 			// The resource check runs only when at least one control is present.
-			if (sIncludesSkel)
+			if (bIncludesSkel)
 			{
                 DoConsistencyCheck(pptPrs);
 			}
@@ -155,47 +155,47 @@ namespace PowerPointAddIn1
                     {
                         CLUVizXLib._DCLUVizX cluObj = (CLUVizXLib._DCLUVizX)shape.OLEFormat.Object;
 
-                        string sCluFileNv = cluObj.CLUFilename;
-                        string[] paths = sCluFileNv.Split(new string[] { "\\" }, StringSplitOptions.None);
-                        string sCluFileTm = paths[2];
+                        string sCluFileSrc = cluObj.CLUFilename;
+                        string[] paths = sCluFileSrc.Split(new string[] { "\\" }, StringSplitOptions.None);
+                        string sCluFileName = paths[2];
 
-                        PowerPoint.Presentation PrsTmp = (PowerPoint.Presentation)Sld.Parent;
-                        Ribbon2.EnforceSavedPpt(PrsTmp);
+                        PowerPoint.Presentation pptPrs = (PowerPoint.Presentation)Sld.Parent;
+                        Ribbon2.EnforceSavedPpt(pptPrs);
 
-                        string sPptFileTm = System.IO.Path.GetFileNameWithoutExtension(PrsTmp.FullName);
-                        string sPptPathTm = PrsTmp.Path;
+                        string sPptFileName = System.IO.Path.GetFileNameWithoutExtension(pptPrs.FullName);
+                        string sPptPath = pptPrs.Path;
                         // An empty presentation name falls back to the source folder name. In that
                         // case the reference keeps its folder and the copy step below is skipped.
-                        if (sPptFileTm.Equals(""))
+                        if (sPptFileName.Equals(""))
                         {
-                            sPptFileTm = paths[1];
+                            sPptFileName = paths[1];
                         }
 
                         // Rewrites the reference to point into the folder named after the
                         // presentation, relative to the presentation's path.
-                        cluObj.CLUFilename = ".\\" + sPptFileTm + "\\" + sCluFileTm;
+                        cluObj.CLUFilename = ".\\" + sPptFileName + "\\" + sCluFileName;
 
                         // The folders differ when a slide with a control comes from another
                         // presentation, so its script and folder are copied into this
                         // presentation's resources.
-                        if (!paths[1].Equals(sPptFileTm))
+                        if (!paths[1].Equals(sPptFileName))
                         {
                             // Presentation folder differs from the source folder, copy the skeleton and the script files
-                            Ribbon2.CopySkeletonToSubFolder(PrsTmp);
+                            Ribbon2.CopySkeletonToSubFolder(pptPrs);
 
                             // The old main path must be read before it is overwritten, because the
                             // source script and source folder paths below are built from it.
                             string sMainPath = cluObj.DispGetMainPath();
-                            cluObj.DispSetMainPath(sPptPathTm);
+                            cluObj.DispSetMainPath(sPptPath);
 
-                            string sCluScriptNv = System.IO.Path.Combine(sMainPath, sCluFileNv);
-                            string sCluScriptTm = System.IO.Path.Combine(sPptPathTm, cluObj.CLUFilename);
+                            string sCluScriptSrc = System.IO.Path.Combine(sMainPath, sCluFileSrc);
+                            string sCluScriptTrg = System.IO.Path.Combine(sPptPath, cluObj.CLUFilename);
                             // The script is overwritten in the target. Files in the folder below
                             // are copied only when they are not already there.
-                            System.IO.File.Copy(sCluScriptNv, sCluScriptTm, true);
+                            System.IO.File.Copy(sCluScriptSrc, sCluScriptTrg, true);
 
-                            string sSrcDir = sMainPath + "\\" + paths[1] + "\\" + System.IO.Path.GetFileNameWithoutExtension(sCluFileTm);
-                            string sTargetDir = sPptPathTm + "\\" + sPptFileTm + "\\" + System.IO.Path.GetFileNameWithoutExtension(sCluFileTm);
+                            string sSrcDir = sMainPath + "\\" + paths[1] + "\\" + System.IO.Path.GetFileNameWithoutExtension(sCluFileName);
+                            string sTargetDir = sPptPath + "\\" + sPptFileName + "\\" + System.IO.Path.GetFileNameWithoutExtension(sCluFileName);
 
                             DirectoryInfo myDirInf = new DirectoryInfo(sSrcDir);
                             if (!myDirInf.Exists)
@@ -296,7 +296,7 @@ namespace PowerPointAddIn1
 
 
             // Check CluViz files
-            bool sIncludesSkel = false;
+            bool bIncludesSkel = false;
             // The resource check runs after saving, against the presentation's saved path.
             foreach (PowerPoint.Slide slide in pptPrs.Slides)
             {
@@ -307,11 +307,11 @@ namespace PowerPointAddIn1
                         && shape.OLEFormat != null 
                         && shape.OLEFormat.Object is CLUVizXLib._DCLUVizX)
                     {
-                        sIncludesSkel = true;
+                        bIncludesSkel = true;
                     }
                 }
             }
-            if (sIncludesSkel)
+            if (bIncludesSkel)
             {
                 DoConsistencyCheck(pptPrs);
             }
@@ -408,21 +408,21 @@ namespace PowerPointAddIn1
 
                 // Group 0 holds only the file name, so both full paths are built by appending
                 // names to the resource folder path, which ends in a separator.
-                string sCluScriptNvTmp = sPrpPath + oldCluMatchString;
-                string sCluScriptTm = sPrpPath + newCluFileName;
+                string sCluScriptSrc = sPrpPath + oldCluMatchString;
+                string sCluScriptTrg = sPrpPath + newCluFileName;
 
-                System.IO.File.Copy(sCluScriptNvTmp, sCluScriptTm, true);
+                System.IO.File.Copy(sCluScriptSrc, sCluScriptTrg, true);
 
-                System.IO.FileInfo fInf = new System.IO.FileInfo(sCluScriptTm);
+                System.IO.FileInfo fInf = new System.IO.FileInfo(sCluScriptTrg);
                 // The copy may inherit a read-only flag from the source; it is cleared so the
                 // following WriteAllText can rewrite the file.
                 fInf.IsReadOnly = false;
 
-                string sCluScriptText = System.IO.File.ReadAllText(sCluScriptTm);
+                string sCluScriptText = System.IO.File.ReadAllText(sCluScriptTrg);
                 // Every occurrence of the old UUID text inside the copied script is replaced, so
                 // the new script carries its own identifier.
                 sCluScriptText = sCluScriptText.Replace(slideCluUUID, newCluUUID);
-                System.IO.File.WriteAllText(sCluScriptTm, sCluScriptText);
+                System.IO.File.WriteAllText(sCluScriptTrg, sCluScriptText);
 
                 //========================================================================
                 // Copy directory to new UUID
@@ -463,7 +463,7 @@ namespace PowerPointAddIn1
                 CLUVizXLib._DCLUVizX sOleObj = (CLUVizXLib._DCLUVizX)sNewOleShape.OLEFormat.Object;
 
                 // Set new file
-                sOleObj.CLUFilename = sCluScriptTm;
+                sOleObj.CLUFilename = sCluScriptTrg;
                 cluShape = sNewOleShape;
                 cluObj = sOleObj;
             }
@@ -584,10 +584,10 @@ namespace PowerPointAddIn1
                 Globals.Ribbons.Ribbon2.checkBox_CluLogo.Checked = bCluLogo;
             }
             
-            bool bMixMode = System.Text.RegularExpressions.Regex.IsMatch(sAllText, @"(bAnimRot)(\s*)(=)(.*true.*)");
-            bool bMixModeOff = System.Text.RegularExpressions.Regex.IsMatch(sAllText, @"(bAnimRot)(\s*)(=)(.*false.*)");
+            bool bAnimRot = System.Text.RegularExpressions.Regex.IsMatch(sAllText, @"(bAnimRot)(\s*)(=)(.*true.*)");
+            bool bAnimRotOff = System.Text.RegularExpressions.Regex.IsMatch(sAllText, @"(bAnimRot)(\s*)(=)(.*false.*)");
 		
-            if (!bMixMode && !bMixModeOff)
+            if (!bAnimRot && !bAnimRotOff)
             {
 			    Globals.Ribbons.Ribbon2.checkBox_Rotate.Enabled = false;
 
@@ -595,7 +595,7 @@ namespace PowerPointAddIn1
             else
             {
                 Globals.Ribbons.Ribbon2.checkBox_Rotate.Enabled = true;
-                Globals.Ribbons.Ribbon2.checkBox_Rotate.Checked = bMixMode;
+                Globals.Ribbons.Ribbon2.checkBox_Rotate.Checked = bAnimRot;
             }
             
 
@@ -887,13 +887,13 @@ namespace PowerPointAddIn1
             else
             {
                 Globals.Ribbons.Ribbon2.dropDown_ScaleXY.Enabled = true;
-                string sObjectScale = m.Groups[1].ToString();
+                string sObjectWidth = m.Groups[1].ToString();
 
                 foreach (Microsoft.Office.Tools.Ribbon.RibbonDropDownItem item in Globals.Ribbons.Ribbon2.dropDown_ScaleXY.Items)
                 {
                     // The label must equal the text exactly, so "1.0" does not select an item
                     // labelled "1".
-                    if (item.Label == sObjectScale)
+                    if (item.Label == sObjectWidth)
                     {
                         Globals.Ribbons.Ribbon2.dropDown_ScaleXY.SelectedItem = item;
                         break;
